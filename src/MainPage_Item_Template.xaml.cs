@@ -174,7 +174,7 @@ namespace Solar
 
 				if (ItemCAT == ItemType.EEE_Solar)
 				{
-					if (IsLocked)
+					if (!IsLocked)
 						Command = await Package.Options.Core.DisplayActionSheet("Advanced Functions", "Close", "", new string[] { "Retrieve Current Location", "View Performance on Demand", "Duplicate Item", "Remove Item" });
 					else
 						Command = await Package.Options.Core.DisplayActionSheet("Advanced Functions", "Close", "", new string[] { "View Performance on Demand", "Duplicate Item" });

@@ -98,7 +98,7 @@ namespace Solar
 
         private void SampleSlider_ValueChanged(object sender, ValueChangedEventArgs e)
         {           
-            // Only the preview is rounded, so 127.6 shows as "128".
+            // The value is rounded, so 127.6 shows and saves as "128".
             CommandValue = Math.Round((sender as Slider).Value).ToString(); 
             // Shows the saved value with the pending one in brackets, e.g. "Red : 100 (128)",
             // until the confirm button commits it.
@@ -169,7 +169,7 @@ namespace Solar
 
                 case UIType.Slider:
                     Slider slider = UserInput.Content as Slider;
-                    CommandValue = slider.Value.ToString();
+                    CommandValue = Math.Round(slider.Value).ToString();
                     if (!Commit())
                     {
                         slider.Value = Convert.ToDouble(StoredValue);
