@@ -86,7 +86,8 @@ namespace Phone
             string Front = Argument.Contains(' ') ? Argument.Substring(0, Argument.LastIndexOf(' ')) : Argument;
             switch (Command)
             {
-                case "menu": Main.IsPresented = !Main.IsPresented; break;
+                // The menu button sits on the navigation bar, so a detail page without one has none.
+                case "menu": if (Main.IsPresented || Main.Detail is NavigationPage) Main.IsPresented = !Main.IsPresented; break;
                 case "show": break;
                 case "tap": Tap(Find(Argument)); break;
                 case "type":
@@ -97,14 +98,14 @@ namespace Phone
                         TextBox.SendCompleted();
                     }
                     break;
-                case "pick": if (Find(Front) is Picker ComboBox) ComboBox.SelectedIndex = int.Parse(Last); break;
+                case "pick": if (Find(Front) is Picker ComboBox && int.TryParse(Last, out int Item)) ComboBox.SelectedIndex = Item; break;
                 case "toggle": if (Find(Argument) is Switch Toggle) Toggle.IsToggled = !Toggle.IsToggled; break;
                 case "set":
                     switch (Find(Front))
                     {
-                        case Slider Bar: Bar.Value = double.Parse(Last, CultureInfo.InvariantCulture); break;
-                        case DatePicker Date: Date.Date = DateTime.ParseExact(Last, "yyyy-MM-dd", CultureInfo.InvariantCulture); break;
-                        case TimePicker Time: Time.Time = TimeSpan.ParseExact(Last, @"hh\:mm", CultureInfo.InvariantCulture); break;
+                        case Slider Bar when double.TryParse(Last, NumberStyles.Float, CultureInfo.InvariantCulture, out double Value): Bar.Value = Value; break;
+                        case DatePicker Date when DateTime.TryParseExact(Last, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime Day): Date.Date = Day; break;
+                        case TimePicker Time when TimeSpan.TryParseExact(Last, @"hh\:mm", CultureInfo.InvariantCulture, out TimeSpan Clock): Time.Time = Clock; break;
                     }
                     break;
                 case "answer": Answer(Argument); break;

@@ -11,7 +11,10 @@ namespace Solar.Tests
         public void List_AddsSearchesAndRemembersTheTerm()
         {
             using Phone_Session Phone = new Phone_Session();
-            Assert.Contains("tap: Solar Setup 2", Phone.OpenCalculator(2));
+            Assert.Contains("tap: Solar Setup 3", Phone.OpenCalculator(3));
+            Phone.Send("tap Solar Setup 3");
+            Phone.Send($"toggle {Phone.After("Availability")}", $"tap {int.Parse(Phone.After("Availability")) + 1}");
+            Assert.DoesNotContain("Solar Setup 3", Phone.Send("menu", "tap Refresh"));
             Assert.DoesNotContain("Solar Setup 1", Phone.Send("type 1 setup 2"));
             Phone.Send("menu", "tap Home", "tap Applications", "tap Solar Calculator");
             Assert.Contains("[1] entry: setup 2", Phone.Screen);

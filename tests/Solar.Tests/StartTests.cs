@@ -11,6 +11,7 @@ namespace Solar.Tests
             using Phone_Session Phone = new Phone_Session();
             Assert.Contains("Section 1 - Definitions", Phone.Screen);
             Assert.Contains("button: I Agree.", Phone.Restart());
+            Assert.Contains("button: I Agree.", Phone.Send("menu"));
             Assert.StartsWith("== Home ==", Phone.Send("tap I Agree."));
             Assert.StartsWith("== Home ==", Phone.Restart());
         }
