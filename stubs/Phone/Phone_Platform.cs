@@ -11,7 +11,7 @@ using Xamarin.Forms.Internals;
 
 namespace Phone
 {
-    public class Phone_Platform : IPlatformServices
+    internal class Phone_Platform : IPlatformServices
     {
         private Phone_Thread UI { get; }
 
@@ -60,7 +60,7 @@ namespace Phone
     /// <summary>
     /// The modal stack. Pages inside a NavigationPage are not pushed by the app.
     /// </summary>
-    public class Phone_Navigation : INavigation
+    internal class Phone_Navigation : INavigation
     {
         private List<Page> Stack { get; } = new List<Page>();
 
@@ -105,14 +105,14 @@ namespace Phone
     /// <summary>
     /// Animations are not drawn, so the ticker never ticks.
     /// </summary>
-    public class Phone_Ticker : Ticker
+    internal class Phone_Ticker : Ticker
     {
         protected override void EnableTimer() { }
 
         protected override void DisableTimer() { }
     }
 
-    public class Phone_Info : DeviceInfo
+    internal class Phone_Info : DeviceInfo
     {
         public override Size PixelScreenSize => new Size(1080, 1920);
 
@@ -121,7 +121,7 @@ namespace Phone
         public override double ScalingFactor => 3;
     }
 
-    public class Phone_Resources : ISystemResourcesProvider
+    internal class Phone_Resources : ISystemResourcesProvider
     {
         public IResourceDictionary GetSystemResources() => new ResourceDictionary();
     }
@@ -131,7 +131,7 @@ namespace Phone
     /// BeginInvokeOnMainThread continue on it. The first exception that escapes is kept as the
     /// app's crash.
     /// </summary>
-    public class Phone_Thread : SynchronizationContext
+    internal class Phone_Thread : SynchronizationContext
     {
         private System.Collections.Concurrent.BlockingCollection<Action> Queue { get; } = new System.Collections.Concurrent.BlockingCollection<Action>();
 
