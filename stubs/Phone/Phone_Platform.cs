@@ -1,6 +1,7 @@
 // Stand-in for the phone's platform: the services that Xamarin.Forms asks of Android, on one UI
 // thread of its own.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -133,7 +134,7 @@ namespace Phone
     /// </summary>
     internal class Phone_Thread : SynchronizationContext
     {
-        private System.Collections.Concurrent.BlockingCollection<Action> Queue { get; } = new System.Collections.Concurrent.BlockingCollection<Action>();
+        private BlockingCollection<Action> Queue { get; } = new BlockingCollection<Action>();
 
         private Thread Worker { get; }
 
