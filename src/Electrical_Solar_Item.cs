@@ -326,8 +326,8 @@ namespace Solar
             double CInfrared = 0.095 + 0.04 * Math.Sin(2 * Math.PI * (DaysSinceEpoch - 98.5) / 365.25);
 
             // Number keeps only the magnitude, so negative or NaN input loses its sign or stays
-            // unavailable. A sun below the horizon still gives a positive value.
-            Output.SolarBeamRadiation = new Number(ATransient * Math.Exp(-1 * KExtinction * Output.AirMass.Magnitude), NumberRange.Real);
+            // unavailable. A sun at or below the horizon gives no beam, so no radiation at all.
+            Output.SolarBeamRadiation = new Number(Output.SolarElevation.Radian > 0 ? ATransient * Math.Exp(-1 * KExtinction * Output.AirMass.Magnitude) : 0, NumberRange.Real);
             Output.SolarDiffusedRadiation = new Number(Output.SolarBeamRadiation.Magnitude * CInfrared, NumberRange.Real);
             Output.SolarReflectedRadiation = new Number(Output.SolarBeamRadiation.Magnitude * Output.Reflectance * (Math.Sin(Output.SolarElevation.Radian) + CInfrared), NumberRange.Real);
             Output.SolarIrradiance = new Number(Output.SolarBeamRadiation.Magnitude + Output.SolarDiffusedRadiation.Magnitude + Output.SolarReflectedRadiation.Magnitude, NumberRange.Real);
@@ -338,7 +338,7 @@ namespace Solar
             switch (Output.Tracking)
             {
                 case 0:
-                    Output.ModularBeamRadiation = new Number(Output.SolarBeamRadiation.Magnitude * (Math.Cos(Output.SolarElevation.Radian) * Math.Sin(Output.PanelTilt.Radian) * Math.Cos(Output.PanelAzimuth.Radian - Output.SolarAzimuth.Radian) + Math.Sin(Output.SolarElevation.Radian) * Math.Cos(Output.PanelTilt.Radian)), NumberRange.Real);
+                    Output.ModularBeamRadiation = new Number(Output.SolarBeamRadiation.Magnitude * Math.Max(0, Math.Cos(Output.SolarElevation.Radian) * Math.Sin(Output.PanelTilt.Radian) * Math.Cos(Output.PanelAzimuth.Radian - Output.SolarAzimuth.Radian) + Math.Sin(Output.SolarElevation.Radian) * Math.Cos(Output.PanelTilt.Radian)), NumberRange.Real);
                     // Only the tilt decides how much sky and ground the panel sees: a flat panel
                     // (cos 1) gets all the diffuse light and no reflected light.
                     IncidentAngle = Math.Cos(Output.PanelTilt.Radian);
@@ -374,13 +374,13 @@ namespace Solar
         }
 
         /// <summary>
-        /// Whole days plus the time of day as a fraction. Negative offsets mix floored days with
-        /// truncated hour parts. Factoring is an optional bias.
+        /// Whole days plus the time of day as a fraction, all truncated toward zero, so offsets
+        /// before the epoch count back by the same parts. Factoring is an optional bias.
         /// </summary>
         private double JulianDaysSinceEpoch(DateTime DateClock, DateTime EpochDate, double Factoring = 0.0)
         {
             TimeSpan Offset = new TimeSpan(DateClock.Ticks - EpochDate.Ticks);
-            return Factoring + Math.Floor(Offset.TotalDays) + Offset.Hours / 24.0 + Offset.Minutes / 1440.0 + Offset.Seconds / 86400.0;
+            return Factoring + Offset.Days + Offset.Hours / 24.0 + Offset.Minutes / 1440.0 + Offset.Seconds / 86400.0;
         }
     }
 }

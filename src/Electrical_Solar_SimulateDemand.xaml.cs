@@ -136,6 +136,7 @@ namespace Solar {
 		async void CloseButton_Click (object sender, EventArgs e) {
 			IsVisible = false;
 			Package.ProgressRing.IsActive = true;
+			RecurrenceTimer.Terminate ();
 			await System.Threading.Tasks.Task.Delay (100);
 			await Navigation.PopModalAsync ();
 			Package.ProgressRing.IsActive = false;

@@ -141,7 +141,7 @@ namespace Solar
                     CommandValue = comboBox.SelectedIndex.ToString();
                     if (!Commit())
                     {
-                        comboBox.SelectedIndex = Convert.ToInt32(StoredValue);
+                        comboBox.SelectedIndex = String.IsNullOrWhiteSpace(StoredValue) ? 0 : Convert.ToInt32(StoredValue);
                         CommandValue = StoredValue;
                     }
                     break;

@@ -105,11 +105,15 @@ namespace Solar.Tests
             Phone.Save("Panel Efficiency", "20");
             Phone.Save("Buck-Boost Efficiency", "95");
             Phone.Save("Inverter Efficiency", "95");
+            Phone.Save("Panel Tilt", "90");
+            Phone.Save("Panel Azimuth", "90");
+            long Timers = Timer.ActiveCount;
             Phone.Send("tap 7", "answer View Performance on Demand", "set 1 2026-06-21", "set 2 12:00", "tap Compute");
             Assert.Contains($"Civil Time : {new DateTime(2026, 6, 21, 12, 0, 0)}\n", Phone.Screen);
             string Noon = Regex.Match(Phone.Screen, "DC Output : (.*) W").Groups[1].Value;
             Assert.True(double.Parse(Noon) > 0);
             Assert.NotEqual(Noon, Regex.Match(Phone.Send("set 2 16:00", "tap Compute"), "DC Output : (.*) W").Groups[1].Value);
+            Assert.Contains("Modular Direct Beam Radiation : 0 W/m²", Phone.Screen);
             string Live = Regex.Match(Phone.Send("toggle 4"), "Civil Time : (.*)").Groups[1].Value;
             Assert.Contains("button (disabled): Compute", Phone.Screen);
             Thread.Sleep(2100);
@@ -117,6 +121,7 @@ namespace Solar.Tests
             Assert.StartsWith("== Solar Calculator ==", Phone.Send("tap Close"));
             Assert.Contains("switch: on", Phone.Send("tap 7", "answer View Performance on Demand"));
             Assert.Contains("switch: off", Phone.Send("toggle 4"));
+            Assert.Equal(Timers, Timer.ActiveCount);
         }
     }
 }
