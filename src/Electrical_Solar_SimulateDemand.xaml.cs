@@ -65,7 +65,7 @@ namespace Solar {
 			// Due time 0 fires the first tick at once and then every 2000 ms, so Compute runs
 			// right after the direct call above. The timer is kept on RecurrenceTimer so that
 			// switching Live off can stop it through Terminate.
-			RecurrenceTimer.Clock = new Timer (new TimerCallback (Operate), RecurrenceTimer, 0, 2000);
+			RecurrenceTimer.Clock = new Timer (Operate, RecurrenceTimer, 0, 2000);
 		}
 		/// <summary>
 		/// Rebuilds the whole panel from one Item.Compute result. InfoPanel.Clear must come first,

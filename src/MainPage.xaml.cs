@@ -17,10 +17,9 @@ namespace Solar
             InitializeComponent();
             Package.Options.Core.Initialise_CorePage(this);
 
-            Application_Core_StartUp obs = new Application_Core_StartUp();
             // Until the terms of use are accepted, Detail stays the agreement page declared in the
             // XAML.
-            if (obs.TermOfUse)
+            if (new Application_Core_StartUp().TermOfUse)
                 Refresh();
 
         }

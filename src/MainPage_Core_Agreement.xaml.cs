@@ -21,7 +21,7 @@ namespace Solar
             // Short pause so the page hide and busy indicator can render before the consent is
             // recorded and the core state refreshed.
             await System.Threading.Tasks.Task.Delay(100);
-            var sw = new Application_Core_StartUp
+            new Application_Core_StartUp
             {
                 TermOfUse = true
             };

@@ -97,8 +97,7 @@ namespace Solar
             Package.ProgressRing.IsActive = true;
             await Task.Delay(100);
 
-            MainPage_Item_Add add = new MainPage_Item_Add();
-            add.Add(ItemCAT, null);
+            new MainPage_Item_Add().Add(ItemCAT, null);
             Package.ProgressRing.IsActive = false;
         }
 

@@ -17,8 +17,6 @@ namespace Solar
         {
             InitializeComponent();
 
-            _ = Package.Options.Core.CurrentPage;
-
             // Setting the index raises SelectedIndexChanged, which fills InfoPanel for the first
             // entry.
             ItemPicker.SelectedIndex = 0;

@@ -102,7 +102,7 @@ namespace Solar
             CommandValue = Math.Round((sender as Slider).Value).ToString(); 
             // Shows the saved value with the pending one in brackets, e.g. "Red : 100 (128)",
             // until the confirm button commits it.
-            Description.Text = Header + " : " + StoredValue + " (" + CommandValue.ToString() + ")";
+            Description.Text = Header + " : " + StoredValue + " (" + CommandValue + ")";
 
             // For core settings the colour preview updates while dragging, before anything is
             // saved.
@@ -212,19 +212,19 @@ namespace Solar
             switch(ValueId)
             {
                 case UIType.ComboBox:
-                    if ((this.UserInput.Content as Picker) is Picker picker_comboBox) picker_comboBox.BackgroundColor = SelectedColour;
+                    if (UserInput.Content is Picker picker_comboBox) picker_comboBox.BackgroundColor = SelectedColour;
                     break;
 
                 case UIType.TextBox:
-                    if ((this.UserInput.Content as Entry) is Entry entry_textBox) entry_textBox.BackgroundColor = SelectedColour;
+                    if (UserInput.Content is Entry entry_textBox) entry_textBox.BackgroundColor = SelectedColour;
                     break;
 
                 case UIType.ToggleSwitch:
-                    if ((this.UserInput.Content as Template_ToggleSwitch) is Template_ToggleSwitch templateToggleSwitch) templateToggleSwitch.BackgroundColor = SelectedColour;
+                    if (UserInput.Content is Template_ToggleSwitch templateToggleSwitch) templateToggleSwitch.BackgroundColor = SelectedColour;
                     break;
 
                 case UIType.Slider:
-                    if ((this.UserInput.Content as Slider) is Slider slider_Slider) 
+                    if (UserInput.Content is Slider slider_Slider) 
                     {
                         slider_Slider.MaximumTrackColor = SelectedColour;
                         slider_Slider.MinimumTrackColor = SelectedColour;
