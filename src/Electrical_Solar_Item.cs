@@ -291,10 +291,10 @@ namespace Solar
             Angle AverageEclipticObliquity = new Angle(23 + (26 + (21.448 - JulianCenturiesSinceEpoch * (46.815 + JulianCenturiesSinceEpoch * (0.00059 - JulianCenturiesSinceEpoch * 0.001813))) / 60) / 60, AngularUnit.Degree);
             Angle EclipticObliquity = new Angle(AverageEclipticObliquity.Degree + 0.00256 * Math.Cos((125.04 - 1934.136 * JulianCenturiesSinceEpoch) * Math.PI / 180), AngularUnit.Degree);
             // This is tan²(ε/2). At about 23.44° obliquity it is roughly 0.043.
-            double DeclinationSite = Math.Tan(EclipticObliquity.Radian / 2) * Math.Tan(EclipticObliquity.Radian / 2);
+            double HalfObliquityTangentSquared = Math.Tan(EclipticObliquity.Radian / 2) * Math.Tan(EclipticObliquity.Radian / 2);
             // The result is in minutes: 720/π turns radians of time into minutes, since π rad is
             // 720 minutes.
-            double EquationOfTime = 720 * (DeclinationSite * Math.Sin(2 * MeanSunLongitude.Radian) - 2 * EarthOrbitEccentricity * Math.Sin(MeanSunAnomaly.Radian) + 4 * EarthOrbitEccentricity * DeclinationSite * Math.Sin(MeanSunAnomaly.Radian) * Math.Cos(2 * MeanSunLongitude.Radian) - 0.5 * Math.Pow(DeclinationSite, 2) * Math.Sin(4 * MeanSunLongitude.Radian) - 1.25 * Math.Pow(EarthOrbitEccentricity, 2) * Math.Sin(2 * MeanSunAnomaly.Radian)) / Math.PI;
+            double EquationOfTime = 720 * (HalfObliquityTangentSquared * Math.Sin(2 * MeanSunLongitude.Radian) - 2 * EarthOrbitEccentricity * Math.Sin(MeanSunAnomaly.Radian) + 4 * EarthOrbitEccentricity * HalfObliquityTangentSquared * Math.Sin(MeanSunAnomaly.Radian) * Math.Cos(2 * MeanSunLongitude.Radian) - 0.5 * Math.Pow(HalfObliquityTangentSquared, 2) * Math.Sin(4 * MeanSunLongitude.Radian) - 1.25 * Math.Pow(EarthOrbitEccentricity, 2) * Math.Sin(2 * MeanSunAnomaly.Radian)) / Math.PI;
 
             // 4 minutes per degree of longitude, minus the zone offset in minutes. The result can
             // be negative before midnight wraps, because % keeps the sign.
@@ -310,9 +310,9 @@ namespace Solar
             Output.SolarZenith = new Angle(90 - Output.SolarElevation.Degree, AngularUnit.Degree);
             // This divides by cos(elevation), which goes to zero at the zenith. Rounding can push
             // the argument just past ±1, and Acos then gives NaN.
-            double Outputs = Math.Acos((Math.Sin(Output.SolarDeclination.Radian) * Math.Cos(Output.Latitude.Radian) - Math.Cos(Output.SolarDeclination.Radian) * Math.Sin(Output.Latitude.Radian) * Math.Cos(Output.HourAngle.Radian)) / Math.Cos(Output.SolarElevation.Radian));
+            double AzimuthAngle = Math.Acos((Math.Sin(Output.SolarDeclination.Radian) * Math.Cos(Output.Latitude.Radian) - Math.Cos(Output.SolarDeclination.Radian) * Math.Sin(Output.Latitude.Radian) * Math.Cos(Output.HourAngle.Radian)) / Math.Cos(Output.SolarElevation.Radian));
             // Afternoon (hour angle ≥ 0) mirrors the angle to the west.
-            Output.SolarAzimuth = new Angle(Output.HourAngle.Radian >= 0 ? 2 * Math.PI - Outputs : Outputs, AngularUnit.Radian);
+            Output.SolarAzimuth = new Angle(Output.HourAngle.Radian >= 0 ? 2 * Math.PI - AzimuthAngle : AzimuthAngle, AngularUnit.Radian);
             // Folds the azimuth into (-180, 180].
             Output.SolarAzimuth = new Angle(Output.SolarAzimuth.Degree > 180 ? Output.SolarAzimuth.Degree - 360 : Output.SolarAzimuth.Degree, AngularUnit.Degree);
 
@@ -321,40 +321,40 @@ namespace Solar
             Output.AirMass = new Number(Math.Sqrt(Math.Pow(6371 * Math.Cos(Output.SolarZenith.Radian) / 9, 2) + 2 * 6371 / 9.0 + 1) - 6371 * Math.Cos(Output.SolarZenith.Radian) / 9, NumberRange.Real);
             // Apparent extraterrestrial flux, optical depth and sky-diffuse factor all change with
             // the season through DaysSinceEpoch.
-            double ATransient = 1160 + 75 * Math.Sin(2 * Math.PI * (DaysSinceEpoch - 273.5) / 365.25);
-            double KExtinction = 0.174 + 0.035 * Math.Sin(2 * Math.PI * (DaysSinceEpoch - 98.5) / 365.25);
-            double CInfrared = 0.095 + 0.04 * Math.Sin(2 * Math.PI * (DaysSinceEpoch - 98.5) / 365.25);
+            double ApparentExtraterrestrialFlux = 1160 + 75 * Math.Sin(2 * Math.PI * (DaysSinceEpoch - 273.5) / 365.25);
+            double OpticalDepth = 0.174 + 0.035 * Math.Sin(2 * Math.PI * (DaysSinceEpoch - 98.5) / 365.25);
+            double SkyDiffuseFactor = 0.095 + 0.04 * Math.Sin(2 * Math.PI * (DaysSinceEpoch - 98.5) / 365.25);
 
             // Number keeps only the magnitude, so negative or NaN input loses its sign or stays
             // unavailable. A sun at or below the horizon gives no beam, so no radiation at all.
-            Output.SolarBeamRadiation = new Number(Output.SolarElevation.Radian > 0 ? ATransient * Math.Exp(-1 * KExtinction * Output.AirMass.Magnitude) : 0, NumberRange.Real);
-            Output.SolarDiffusedRadiation = new Number(Output.SolarBeamRadiation.Magnitude * CInfrared, NumberRange.Real);
-            Output.SolarReflectedRadiation = new Number(Output.SolarBeamRadiation.Magnitude * Output.Reflectance * (Math.Sin(Output.SolarElevation.Radian) + CInfrared), NumberRange.Real);
+            Output.SolarBeamRadiation = new Number(Output.SolarElevation.Radian > 0 ? ApparentExtraterrestrialFlux * Math.Exp(-1 * OpticalDepth * Output.AirMass.Magnitude) : 0, NumberRange.Real);
+            Output.SolarDiffusedRadiation = new Number(Output.SolarBeamRadiation.Magnitude * SkyDiffuseFactor, NumberRange.Real);
+            Output.SolarReflectedRadiation = new Number(Output.SolarBeamRadiation.Magnitude * Output.Reflectance * (Math.Sin(Output.SolarElevation.Radian) + SkyDiffuseFactor), NumberRange.Real);
             Output.SolarIrradiance = new Number(Output.SolarBeamRadiation.Magnitude + Output.SolarDiffusedRadiation.Magnitude + Output.SolarReflectedRadiation.Magnitude, NumberRange.Real);
 
-            double IncidentAngle = 0;
+            double TiltCosine = 0;
             // Tracking: 0 is fixed, 1 is single-axis and 2 is dual-axis. Any other value leaves
-            // ModularBeamRadiation null, and line 480 then throws.
+            // ModularBeamRadiation null, and the sums below then throw.
             switch (Output.Tracking)
             {
                 case 0:
                     Output.ModularBeamRadiation = new Number(Output.SolarBeamRadiation.Magnitude * Math.Max(0, Math.Cos(Output.SolarElevation.Radian) * Math.Sin(Output.PanelTilt.Radian) * Math.Cos(Output.PanelAzimuth.Radian - Output.SolarAzimuth.Radian) + Math.Sin(Output.SolarElevation.Radian) * Math.Cos(Output.PanelTilt.Radian)), NumberRange.Real);
                     // Only the tilt decides how much sky and ground the panel sees: a flat panel
                     // (cos 1) gets all the diffuse light and no reflected light.
-                    IncidentAngle = Math.Cos(Output.PanelTilt.Radian);
+                    TiltCosine = Math.Cos(Output.PanelTilt.Radian);
                     break;
                 case 1:
                     Output.ModularBeamRadiation = new Number(Output.SolarBeamRadiation.Magnitude * Math.Cos(Output.SolarDeclination.Radian), NumberRange.Real);
-                    IncidentAngle = Math.Cos(Output.SolarZenith.Radian + Output.SolarDeclination.Radian);
+                    TiltCosine = Math.Cos(Output.SolarZenith.Radian + Output.SolarDeclination.Radian);
                     break;
                 case 2:
                     Output.ModularBeamRadiation = Output.SolarBeamRadiation;
-                    IncidentAngle = Math.Cos(Output.SolarZenith.Radian);
+                    TiltCosine = Math.Cos(Output.SolarZenith.Radian);
                     break;
             }
             // This is the isotropic view factor: (1+cosβ)/2 sky, (1-cosβ)/2 ground.
-            Output.ModularDiffusedRadiation = new Number(Output.SolarDiffusedRadiation.Magnitude * 0.5 * (1 + IncidentAngle), NumberRange.Real);
-            Output.ModularReflectedRadiation = new Number(Output.SolarReflectedRadiation.Magnitude * 0.5 * (1 - IncidentAngle), NumberRange.Real);
+            Output.ModularDiffusedRadiation = new Number(Output.SolarDiffusedRadiation.Magnitude * 0.5 * (1 + TiltCosine), NumberRange.Real);
+            Output.ModularReflectedRadiation = new Number(Output.SolarReflectedRadiation.Magnitude * 0.5 * (1 - TiltCosine), NumberRange.Real);
             Output.ModularIrradiance = new Number(Output.ModularBeamRadiation.Magnitude + Output.ModularDiffusedRadiation.Magnitude + Output.ModularReflectedRadiation.Magnitude, NumberRange.Real);
 
             // The share of horizontal clear-sky irradiance that reaches the panel. Above 100 means

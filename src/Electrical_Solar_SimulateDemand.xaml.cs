@@ -11,7 +11,7 @@ namespace Solar {
 		/// Joins the date part of DemandDate with the time of day from DemandTime; milliseconds are
 		/// dropped. For example, a date of 5 March and a time of 14:30:15 give 5 March 14:30:15.
 		/// </summary>
-		DateTime SelectedDataClock => new DateTime (
+		DateTime SelectedDateClock => new DateTime (
 			DemandDate.Date.Year,
 			DemandDate.Date.Month,
 			DemandDate.Date.Day,
@@ -38,10 +38,10 @@ namespace Solar {
 			// In Live mode the first result comes from Item.LocalTime; otherwise it comes from the
 			// current date and time just put into the pickers.
 			if (AutomaticSwitch.IsToggled) StartAutomatic ();
-			else Compute (SelectedDataClock);
+			else Compute (SelectedDateClock);
 		}
 		void ComputeButton_Clicked (object sender, EventArgs e) {
-			Compute (SelectedDataClock);
+			Compute (SelectedDateClock);
 		}
 		/// <summary>
 		/// Stores the new mode in Settings so the page reopens in the same mode. Turning Live on

@@ -45,7 +45,7 @@ namespace Solar
             // ItemPicker_SelectedIndexChanged.
             if(CountId < InfoPanel.Children.Count)
             {
-                Template_CommandValue TemplateLUT = InfoPanel.Children[CountId] as Template_CommandValue;
+                Template_CommandValue Ele = InfoPanel.Children[CountId] as Template_CommandValue;
 
                 if (ItemCAT == ItemType.Application_Core_Settings)
                 {
@@ -55,12 +55,12 @@ namespace Solar
                     {
                         // The toggle stores its state as the text of bool.ToString(), so only
                         // "True" counts as on.
-                        case 0: { s.StrictMode = TemplateLUT.CommandValue == "True"; return true; }
+                        case 0: { s.StrictMode = Ele.CommandValue == "True"; return true; }
                         // Convert.ToInt32 throws on text that is not a whole number.
-                        case 1: { s.Colour_R = Convert.ToInt32(TemplateLUT.CommandValue); return true; }
-                        case 2: { s.Colour_G = Convert.ToInt32(TemplateLUT.CommandValue); return true; }
-                        case 3: { s.Colour_B = Convert.ToInt32(TemplateLUT.CommandValue); return true; }
-                        case 4: { s.Colour_A = Convert.ToInt32(TemplateLUT.CommandValue); return true; }
+                        case 1: { s.Colour_R = Convert.ToInt32(Ele.CommandValue); return true; }
+                        case 2: { s.Colour_G = Convert.ToInt32(Ele.CommandValue); return true; }
+                        case 3: { s.Colour_B = Convert.ToInt32(Ele.CommandValue); return true; }
+                        case 4: { s.Colour_A = Convert.ToInt32(Ele.CommandValue); return true; }
                     }
                 }
             }

@@ -117,20 +117,20 @@ namespace Solar
         /// This is checked against the magnitude, which is never negative. NonZeroNegative can
         /// never pass, and ZeroNegative passes only for zero.
         /// </summary>
-        private bool CheckRange(double Multiplier, NumberRange Range)
+        private bool CheckRange(double Magnitude, NumberRange Range)
         {
             switch (Range)
             {
                 case NumberRange.NonZero:
-                    return Multiplier != 0;
+                    return Magnitude != 0;
                 case NumberRange.NonZeroPositive:
-                    return Multiplier > 0;
+                    return Magnitude > 0;
                 case NumberRange.NonZeroNegative:
-                    return Multiplier < 0;
+                    return Magnitude < 0;
                 case NumberRange.ZeroPositive:
-                    return Multiplier >= 0;
+                    return Magnitude >= 0;
                 case NumberRange.ZeroNegative:
-                    return Multiplier <= 0;
+                    return Magnitude <= 0;
                 case NumberRange.Real:
                     return true;
             }

@@ -20,9 +20,9 @@ namespace Solar
             // null until the XAML is loaded.
             InitializeComponent();
 
-            var e = new Application_Information();
+            var appInfo = new Application_Information();
 
-            Title = "Updates for Version " + e.App.FullName;
+            Title = "Updates for Version " + appInfo.App.FullName;
 
             // The "-" header acts as a bullet. End alignment pushes it against the detail text
             // beside it.

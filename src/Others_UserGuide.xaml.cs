@@ -14,7 +14,7 @@ namespace Solar {
 			InitializeComponent ();
 
 			//:=> Initialisation: Services
-			Application_Others_UserGuide o_methods = new Application_Others_UserGuide ();
+			Application_Others_UserGuide o_user_guide = new Application_Others_UserGuide ();
 
 			//:=> Load Check: Check if this page is being view from Home Page or as a standalone page.
 			if (Package.Options.Core.CurrentPage [0] == 'B') {
@@ -25,7 +25,7 @@ namespace Solar {
 				ButtonPanel.IsVisible = true;
 			} else {
 				//:=> Display: Stored data
-				GuidePicker.SelectedIndex = o_methods.UserGuide;
+				GuidePicker.SelectedIndex = o_user_guide.UserGuide;
 
 				//:=> Display: Close Button
 				ButtonPanel.IsVisible = false;
