@@ -43,7 +43,7 @@ namespace Solar
 			}
 			// The glyph is chosen from the stored lock state, using the same mapping as
 			// LockButton_Click, so a reloaded card shows the state the item was saved with.
-			LockButton.Text = char.ConvertFromUtf32(IsLocked ? 983873 : 983872);
+			LockButton.Text = char.ConvertFromUtf32(IsLocked ? 0xF0341 : 0xF0340);
 
 			TapGestureRecognizer TapGesture = new TapGestureRecognizer() { NumberOfTapsRequired = 2 };
 			TapGesture.Tapped += TopPanel_DoubleTapped;
@@ -270,7 +270,7 @@ namespace Solar
 		private void LockButton_Click(object sender, EventArgs e)
 		{
 			IsLocked = !IsLocked;
-			LockButton.Text = char.ConvertFromUtf32(IsLocked ? 983873 : 983872);
+			LockButton.Text = char.ConvertFromUtf32(IsLocked ? 0xF0341 : 0xF0340);
 
 			if (ItemCAT == ItemType.EEE_Solar)
 			{
