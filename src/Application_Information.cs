@@ -20,7 +20,7 @@ namespace Solar
 
         public class Platform
         {
-            public Edition Mininum { get; } = new Edition("Android 5.0 (API Level 21)");
+            public Edition Minimum { get; } = new Edition("Android 5.0 (API Level 21)");
 
             public Edition Target { get; } = new Edition("Android 11.0 (API Level 30)");
 

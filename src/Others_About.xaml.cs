@@ -23,7 +23,7 @@ namespace Solar
             DevInfo.Header = new Label { Text = "Platform", VerticalOptions = LayoutOptions.Start, HorizontalTextAlignment = TextAlignment.End };
             DevInfo.Detail = new Label { Text = "Xamarin.Forms (Android)", VerticalOptions = LayoutOptions.Start };
             DevInfo.Header = new Label { Text = "Minimum OS Version", VerticalOptions = LayoutOptions.Start, HorizontalTextAlignment = TextAlignment.End };
-            DevInfo.Detail = new Label { Text = appInfo.OS.Mininum.FullName, VerticalOptions = LayoutOptions.Start };
+            DevInfo.Detail = new Label { Text = appInfo.OS.Minimum.FullName, VerticalOptions = LayoutOptions.Start };
             DevInfo.Header = new Label { Text = "Target OS Version", VerticalOptions = LayoutOptions.Start, HorizontalTextAlignment = TextAlignment.End };
             DevInfo.Detail = new Label { Text = appInfo.OS.Target.FullName, VerticalOptions = LayoutOptions.Start };
             DevInfo.Header = new Label { Text = "Framework", VerticalOptions = LayoutOptions.Start, HorizontalTextAlignment = TextAlignment.End };
