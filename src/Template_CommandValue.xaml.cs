@@ -23,7 +23,7 @@ namespace Solar
                 switch (ValueId)
                 {
                     case UIType.ComboBox:
-                        Initialise_ComboxBox(value);
+                        Initialise_ComboBox(value);
                         break;
 
                     case UIType.Slider:
@@ -59,7 +59,7 @@ namespace Solar
             CommandOverwrite = Value;
         }
 
-        private void Initialise_ComboxBox(string Value) 
+        private void Initialise_ComboBox(string Value) 
         {
             Picker Combobox = new Picker();
             if (ItemCAT == ItemType.EEE_Solar) 
